@@ -125,7 +125,7 @@ namespace FTRadio
         public bool SetTuneBand(RADIO_TUNE_BAND Band)
         {
             // AM NOT SUPPORTED
-            return false;
+            return Band == RADIO_TUNE_BAND.FM;
         }
         /// <summary>
         /// Shutdown systems.

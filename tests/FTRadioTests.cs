@@ -32,6 +32,13 @@ namespace FTRadioTests
         }
 
         [Fact]
+        public void SetTuneBand_TakesFmOnly()
+        {
+            Assert.True(radio.SetTuneBand(RADIO_TUNE_BAND.FM));
+            Assert.False(radio.SetTuneBand(RADIO_TUNE_BAND.AM));
+        }
+
+        [Fact]
         public void SetSync_GivesTheFrequencyItsWordMakes_AndRefusesWhatItCannotMake()
         {
             RadioModule module = new RadioModule(1157000000);
