@@ -19,11 +19,10 @@ namespace FTRadio
                 String content;
                 lock (_lockObject)
                 {
-                    content = string.Empty;
                     if (_RdsContent==null)
                        content = "RDS Empty";
                     else
-                        content = (String)_RdsContent.Clone();
+                        content = _RdsContent;
                 }
                 return content;
             }
