@@ -164,20 +164,16 @@ namespace FTRadio
         /// </summary>
         public int TuneFreq(int Freq)
         {
-            int realFreq=0,tmpRealFreqval=0;
             try
             {
-                realFreq = GetRealFreq(Freq);
-                // The value SetSync returns is read here but never used on success.
-                tmpRealFreqval = rm.SetSync(realFreq);
+                rm.SetSync(GetRealFreq(Freq));
 
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                // tmpRealFreqval is still 0 whenever SetSync throws, so every failure returns 0
-                // after the dialog closes.
-                return tmpRealFreqval;
+                // Every failure returns 0 after the dialog closes.
+                return 0;
             }
 
 
